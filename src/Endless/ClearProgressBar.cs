@@ -9,9 +9,11 @@ namespace Endless {
 		private Image m_image;
 		
 		void Awake () {
+			m_image = GetComponent<Image>();
 		}
 		
 		public void SetProgress(int g_value) {
+			m_image.sprite = progressSprites[g_value];
 		}
 	}
 }

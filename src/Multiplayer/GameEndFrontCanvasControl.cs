@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Multiplayer
+{
+    public class GameEndFrontCanvasControl : MonoBehaviour
+    {
+    }
+}
