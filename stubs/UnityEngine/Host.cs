@@ -34,7 +34,7 @@ namespace UnityEngine {
 
 		/// <summary>Destroys every object and puts time, input and the stand-ins back to their start.</summary>
 		public static void Reset() {
-			foreach (GameObject go in s_objects) DestroyNow(go, false);
+			foreach (GameObject go in s_objects.ToArray()) DestroyNow(go, false);
 			s_objects.Clear();
 			s_coroutines.Clear();
 			s_destroys.Clear();
