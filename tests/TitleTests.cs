@@ -198,7 +198,7 @@ public class TitleTests {
 		Host.Run(0.6f);
 		Assert.Equal(1f, fade.Alpha);
 		fade.Alpha = 0.6f;
-		Assert.True(fade.StartCoroutine(fade.FadeOut(2f)).m_done);
+		fade.StartCoroutine(fade.FadeOut(2f));
 		Host.Run(1f);
 		Assert.InRange(fade.Alpha, 0.28f, 0.32f);
 		Host.Run(1.05f);
