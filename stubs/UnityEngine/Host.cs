@@ -34,7 +34,7 @@ namespace UnityEngine {
 
 		/// <summary>Destroys every object and puts time, input and the stand-ins back to their start.</summary>
 		public static void Reset() {
-			foreach (GameObject go in s_objects.ToArray()) DestroyNow(go, false);
+			foreach (GameObject go in s_objects.ToArray()) DestroyNow(go);
 			s_objects.Clear();
 			s_coroutines.Clear();
 			s_destroys.Clear();
@@ -115,7 +115,7 @@ namespace UnityEngine {
 			}
 			s_pendingScene = null;
 			foreach (GameObject go in s_objects.ToArray()) {
-				if (go.transform.parent == null && !go.m_kept) DestroyNow(go, true);
+				if (go.transform.parent == null && !go.m_kept) DestroyNow(go);
 			}
 			Console.WriteLine("scene loaded: " + name);
 			Action build;
@@ -167,7 +167,7 @@ namespace UnityEngine {
 				if (entry.Value > s_time + 1e-6) continue;
 				s_destroys.Remove(entry);
 				if (entry.Key is GameObject go) {
-					DestroyNow(go, true);
+					DestroyNow(go);
 				} else if (entry.Key is Component c && c.m_gameObject != null) {
 					c.m_destroyed = true;
 					c.m_gameObject.m_components.Remove(c);
@@ -175,14 +175,12 @@ namespace UnityEngine {
 			}
 		}
 
-		static void DestroyNow(GameObject go, bool detach) {
+		static void DestroyNow(GameObject go) {
 			if (go.m_destroyed) return;
-			for (int i = go.transform.childCount - 1; i >= 0; i--) DestroyNow(go.transform.GetChild(i).gameObject, false);
+			for (int i = go.transform.childCount - 1; i >= 0; i--) DestroyNow(go.transform.GetChild(i).gameObject);
 			go.m_destroyed = true;
 			foreach (Component c in go.m_components) c.m_destroyed = true;
-			if (detach) {
-				go.transform.parent = null;
-			}
+			go.transform.parent = null;
 			s_objects.Remove(go);
 		}
 
