@@ -21,15 +21,12 @@ static class Program {
 			if (words.Length == 0) continue;
 			if (words[0] == "wait" && words.Length == 2) {
 				Host.Run(Number(words[1]));
-			} else if (words[0] == "touch" && words.Length == 3) {
+			} else if ((words[0] == "touch" && words.Length == 3) || (words[0] == "swipe" && words.Length == 5)) {
+				// A touch releases where it pressed; a swipe at its second point.
+				int release = words.Length - 2;
 				Host.PressMouse(Number(words[1]), Number(words[2]));
 				Host.Step();
-				Host.ReleaseMouse(Number(words[1]), Number(words[2]));
-				Host.Step();
-			} else if (words[0] == "swipe" && words.Length == 5) {
-				Host.PressMouse(Number(words[1]), Number(words[2]));
-				Host.Step();
-				Host.ReleaseMouse(Number(words[3]), Number(words[4]));
+				Host.ReleaseMouse(Number(words[release]), Number(words[release + 1]));
 				Host.Step();
 			} else if (GameObject.Find(words[0]) == null) {
 				Console.WriteLine(words[0] + ": no such button on the screen");
