@@ -11,13 +11,14 @@ public class UnityAds : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Readiness is polled every frame, so an ad is shown whenever one is ready, with no other
-		// condition.
+		// Readiness is polled every frame until one ad has been shown; then polling stops, so the
+		// next ad that loads is not shown straight after it.
 		if ( Advertisement.isReady()) {
 			
 
 			
 			  Advertisement.Show(null, null);
+			  enabled = false;
 
 		
 		}

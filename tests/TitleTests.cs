@@ -168,8 +168,9 @@ public class TitleTests {
 
 	[Fact]
 	public void VideoAdIsShownWhenReady() {
-		string output = Game.Start().ToString();
-		Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "video ad shown for " + Util.Instance.UNITYADS_ID));
+		System.IO.StringWriter output = Game.Start();
+		Host.Run(1f);
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(output.ToString(), "video ad shown for " + Util.Instance.UNITYADS_ID));
 	}
 
 	[Fact]

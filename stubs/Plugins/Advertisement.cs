@@ -1,5 +1,6 @@
 // Stand-in for the video ad SDK (UnityEngine.Advertisements): an ad is ready once the SDK is
-// initialized, and showing it prints a line and uses it up. No ad service is reached.
+// initialized, and showing it prints a line; the next ad is ready again at once, as the SDK loads
+// one after another. No ad service is reached.
 using System;
 
 namespace UnityEngine.Advertisements {
@@ -21,7 +22,6 @@ namespace UnityEngine.Advertisements {
 
 		public static void Show(string zoneId, ShowOptions options) {
 			if (!s_ready) return;
-			s_ready = false;
 			Console.WriteLine("video ad shown for " + s_gameId);
 		}
 
