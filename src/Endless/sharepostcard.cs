@@ -40,6 +40,7 @@ namespace Endless
             tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
             tex.Apply();
             var pngData = tex.EncodeToPNG();
+            Destroy(tex);
             string screenShotPath = Application.persistentDataPath + "/screenShot.png";
             File.WriteAllBytes(screenShotPath, pngData);
 

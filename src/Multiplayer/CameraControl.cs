@@ -248,6 +248,9 @@ namespace Multiplayer
 
         public void SlowDownAndBackToNorm()
         {
+			// A running slowdown is cancelled first, so its tween stops and the added speed saved
+			// below is the unscaled one.
+			SetNormalSpeed();
 			m_speedUpEffectGO.SetActive (false);
 
 			m_isSlowDown = true;

@@ -277,11 +277,11 @@ namespace Multiplayer {
 				if (TimerPaused == false) { //ゲームを終了させたら止まる
 					Timer += Time.deltaTime;
 					// Format is minutes:seconds,hundredths. For Timer = 75.25 this gives
-					// Floor(1.25) = 1, Floor(15.25) = 15 and 0.25 * 100 = 25, so "01:15,25".
+					// Floor(1.25) = 1, Floor(15.25) = 15 and Floor(0.25 * 100) = 25, so "01:15,25".
 					NowTime.text = string.Format("{0:00}:{1:00},{2:00}",
 						Math.Floor(Timer/60),
 						Math.Floor(Timer%60),
-						(Timer%1)*100);
+						Math.Floor((Timer%1)*100));
 				}
 				ScoreList();
 				yield return null;
@@ -303,7 +303,7 @@ namespace Multiplayer {
 						string _hour = string.Format("{0:00}:{1:00},{2:00}",
 							Math.Floor(Timer1/60),
 							Math.Floor(Timer1%60),
-							(Timer1%1)*100);
+							Math.Floor((Timer1%1)*100));
 
 						// The formatted time is stored under PlayerTimeKey first, because
 						// GoalResult copies this stored string into the rank slot and the
@@ -316,7 +316,7 @@ namespace Multiplayer {
 						string.Format("{0:00}:{1:00},{2:00}",
 						Math.Floor(Timer1/60),
 						Math.Floor(Timer1%60),
-						(Timer1%1)*100);
+						Math.Floor((Timer1%1)*100));
 
 						// GetInt returns 0 when the key is absent, so a device that has never set
 						// a record shows the placeholder instead of a best time.
@@ -327,7 +327,7 @@ namespace Multiplayer {
 							string _hour2 = string.Format("{0:00}:{1:00},{2:00}",
 							Math.Floor(m_BestTime/60),
 							Math.Floor(m_BestTime%60),
-							(m_BestTime%1)*100);
+							Math.Floor((m_BestTime%1)*100));
 							// The stored best-time string wins; the value formatted from
 							// m_BestTime is only the fallback when BestTimeKey is absent.
 							GameObject.Find("BestTime").GetComponent<Text>().text = PlayerPrefs.GetString(BestTimeKey, _hour2);
@@ -387,7 +387,7 @@ namespace Multiplayer {
 							string _hour2 = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer1/60),
 								Math.Floor(Timer1%60),
-								(Timer1%1)*100);
+								Math.Floor((Timer1%1)*100));
 							// PlayerTimeKey was written earlier in this branch, so the stored
 							// string is shown and the formatted fallback applies only if that key
 							// is missing.
@@ -409,7 +409,7 @@ namespace Multiplayer {
 						string _hour = string.Format("{0:00}:{1:00},{2:00}",
 							Math.Floor(Timer1/60),
 							Math.Floor(Timer1%60),
-							(Timer1%1)*100);
+							Math.Floor((Timer1%1)*100));
 						// The elapsed time is still stored, but the displayed clear time is the
 						// placeholder because no finish time applies.
 						PlayerPrefs.SetString(PlayerTimeKey,  _hour);
@@ -422,7 +422,7 @@ namespace Multiplayer {
 							string _hour3 = string.Format("{0:00}:{1:00},{2:00}",
 							Math.Floor(m_BestTime/60),
 							Math.Floor(m_BestTime%60),
-							(m_BestTime%1)*100);
+							Math.Floor((m_BestTime%1)*100));
 							GameObject.Find("BestTime").GetComponent<Text>().text = PlayerPrefs.GetString(BestTimeKey, _hour3);
 						}
 						// FailedResult writes the failure bonus of 1 into BonusCoin and
@@ -477,7 +477,7 @@ namespace Multiplayer {
 						string _hour = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer2/60),
 								Math.Floor(Timer2%60),
-								(Timer2%1)*100);
+								Math.Floor((Timer2%1)*100));
 						// Stored before GoalResult2 because that method copies PlayerTimeKey2 into
 						// the rank slot.
 						PlayerPrefs.SetString(PlayerTimeKey2,  _hour);
@@ -490,7 +490,7 @@ namespace Multiplayer {
 						string _hour = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer2/60),
 								Math.Floor(Timer2%60),
-								(Timer2%1)*100);
+								Math.Floor((Timer2%1)*100));
 						PlayerPrefs.SetString(PlayerTimeKey2,  _hour);
 						PlayerPrefs.Save();
 
@@ -518,7 +518,7 @@ namespace Multiplayer {
 						string _hour = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer3/60),
 								Math.Floor(Timer3%60),
-								(Timer3%1)*100);
+								Math.Floor((Timer3%1)*100));
 
 						// Must be written before GoalResult3, which copies PlayerTimeKey3 into the
 						// rank slot.
@@ -532,7 +532,7 @@ namespace Multiplayer {
 						string _hour = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer3/60),
 								Math.Floor(Timer3%60),
-								(Timer3%1)*100);
+								Math.Floor((Timer3%1)*100));
 
 						PlayerPrefs.SetString(PlayerTimeKey3,  _hour);
 						PlayerPrefs.Save();
@@ -558,7 +558,7 @@ namespace Multiplayer {
 						string _hour = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer4/60),
 								Math.Floor(Timer4%60),
-								(Timer4%1)*100);
+								Math.Floor((Timer4%1)*100));
 
 						// Must be written before GoalResult4, which copies PlayerTimeKey4 into the
 						// rank slot.
@@ -572,7 +572,7 @@ namespace Multiplayer {
 						string _hour = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer4/60),
 								Math.Floor(Timer4%60),
-								(Timer4%1)*100);
+								Math.Floor((Timer4%1)*100));
 
 						PlayerPrefs.SetString(PlayerTimeKey4,  _hour);
 						PlayerPrefs.Save();
@@ -598,7 +598,7 @@ namespace Multiplayer {
 						string _hour = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer5/60),
 								Math.Floor(Timer5%60),
-								(Timer5%1)*100);
+								Math.Floor((Timer5%1)*100));
 
 						// Must be written before GoalResult5, which copies PlayerTimeKey5 into the
 						// rank slot.
@@ -612,7 +612,7 @@ namespace Multiplayer {
 						string _hour = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer5/60),
 								Math.Floor(Timer5%60),
-								(Timer5%1)*100);
+								Math.Floor((Timer5%1)*100));
 
 						PlayerPrefs.SetString(PlayerTimeKey5,  _hour);
 						PlayerPrefs.Save();
