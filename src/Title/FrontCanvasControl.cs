@@ -60,14 +60,14 @@ namespace Title {
 						image3.color = color3;
 						
 						Transform titleBackCanvas = GameObject.Find("TitleBackCanvas").transform;
-						Image wierimage2 = titleBackCanvas.Find("WireBox").Find("Image2").GetComponent<Image>();
-						Image wierimage3 = titleBackCanvas.Find("WireBox").Find("Image3").GetComponent<Image>();
-						color2 = wierimage2.color;
-						color3 = wierimage3.color;
+						Image wireImage2 = titleBackCanvas.Find("WireBox").Find("Image2").GetComponent<Image>();
+						Image wireImage3 = titleBackCanvas.Find("WireBox").Find("Image3").GetComponent<Image>();
+						color2 = wireImage2.color;
+						color3 = wireImage3.color;
 						color2.a = alpha;
 						color3.a = alpha;
-						wierimage2.color = color2;
-						wierimage3.color = color3;
+						wireImage2.color = color2;
+						wireImage3.color = color3;
 						
 						MeshRenderer mRenderer2 = GameObject.Find("UICamera").transform.Find("Cube2").gameObject.GetComponent<MeshRenderer>();
 						MeshRenderer mRenderer3 = GameObject.Find("UICamera").transform.Find("Cube3").gameObject.GetComponent<MeshRenderer>();
@@ -89,7 +89,7 @@ namespace Title {
 					global::SingletonMonoBehaviour<SoundManager>.Instance.Play("opening", false);
 					
 					// The AdMobManager must be assigned before CheckFirst, which uses it.
-					m_AdmobManager = GameObject.FindObjectOfType<AdMobManager>().GetComponent<AdMobManager>();
+					m_AdmobManager = GameObject.FindObjectOfType<AdMobManager>();
 					
 					CheckFirst();
 					// Starting the coroutine by name lets it be stopped with
@@ -168,7 +168,7 @@ namespace Title {
 			public void ShowGameEndConfirmDialog()
 			{
 				DialogManager.Instance.SetLabel("Yes", "No", "OK");
-				int Tag = DialogManager.Instance.ShowSelectDialog("Quit game?", (result) =>
+				DialogManager.Instance.ShowSelectDialog("Quit game?", (result) =>
 																							 {
 						if (result)
 						{

@@ -31,10 +31,8 @@ namespace Title {
 			// GameObject.Find skips inactive objects, so every object named here must be active
 			// when Awake runs.
 			m_canvasGroup = transform.Find("CanvasGroup").gameObject;
-			// m_titleBackCanvas holds TitleFrontCanvas and m_titleFrontCanvas holds
-			// TitleBackCanvas. Every use toggles both together.
-			m_titleBackCanvas  = GameObject.Find("TitleFrontCanvas").GetComponent<Canvas>();
-			m_titleFrontCanvas  = GameObject.Find("TitleBackCanvas").GetComponent<Canvas>();
+			m_titleFrontCanvas  = GameObject.Find("TitleFrontCanvas").GetComponent<Canvas>();
+			m_titleBackCanvas  = GameObject.Find("TitleBackCanvas").GetComponent<Canvas>();
 			m_LogoutButton  = GameObject.Find("Logout").GetComponent<Button>();
 			m_LogoutText  = GameObject.Find("LogoutText").GetComponent<Text>();
 			m_cube = GameObject.Find("UICamera").gameObject;
@@ -158,7 +156,7 @@ namespace Title {
 			global::SingletonMonoBehaviour<SoundManager>.Instance.Play("tap", false);
 			
 				DialogManager.Instance.SetLabel("Yes", "No", "OK");
-				int Tag = DialogManager.Instance.ShowSelectDialog("Logout Google Play Games Services",(result) =>
+				DialogManager.Instance.ShowSelectDialog("Logout Google Play Games Services",(result) =>
 			{
 				if (result)
 				{	
