@@ -12,8 +12,8 @@ namespace Endless {
 			m_image = GetComponent<Image>();
 		}
 		
-		public void SetProgress(int g_value) {
-			m_image.sprite = progressSprites[g_value];
+		public void SetProgress(int progress) {
+			m_image.sprite = progressSprites[progress];
 		}
 	}
 }

@@ -131,7 +131,7 @@ namespace Multiplayer
 		public IEnumerator MoveToHome(float time )
 		{
 			yield return StartCoroutine(
-				MoveToForHome (new Vector3 (initPosition.x, initPosition.y, initPosition.z),
+				MoveToForHome (initPosition,
 				              Quaternion.Euler (initRotation), 
 				              time)
 				);
@@ -278,10 +278,10 @@ namespace Multiplayer
         /// Base and saved added speed are scaled by the same factor, so with factor 0.2 and a
         /// normal speed of 10 the base is 2.
         /// </summary>
-        void SlowDownAndBackToNormUpdate(float g_value)
+        void SlowDownAndBackToNormUpdate(float factor)
         {
-            m_moveSpeed = (g_value) * m_gameControl.NORMAL_SPEED;
-            m_moveAddSpeed = (g_value) * m_slowDownOldAddedSpeed;
+            m_moveSpeed = factor * m_gameControl.NORMAL_SPEED;
+            m_moveAddSpeed = factor * m_slowDownOldAddedSpeed;
         }
 
         void SlowDownAndBackToNormComplete()

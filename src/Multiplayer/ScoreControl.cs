@@ -168,7 +168,6 @@ namespace Multiplayer {
 			// GetComponent throws.
 			m_gameControl = Camera.main.gameObject.GetComponent<GameControl>();
 			m_gameNetHandle = Camera.main.gameObject.GetComponent<GameNetHandle>();
-			m_gameNetHandle = Camera.main.gameObject.GetComponent<GameNetHandle>();
 			m_coinControl	= Camera.main.gameObject.GetComponent<CoinControl>();
 			m_homeFrontControl		= GameObject.Find("HomeFrontCanvas").GetComponent<HomeFrontCanvasControl>();
 			m_gameFrontControl		= GameObject.Find("GameFrontCanvas").GetComponent<GameFrontCanvasControl>();
@@ -300,7 +299,7 @@ namespace Multiplayer {
 					// isGameClear. A pause without it falls through to the time-out branch below.
 					if (TimerPaused == true && m_gameControl.isGameClear) {//ゲームクリアした時
 					//ランキングと時間の保存
-						string _hour = string.Format("{0:00}:{1:00},{2:00}",
+						string _time = string.Format("{0:00}:{1:00},{2:00}",
 							Math.Floor(Timer1/60),
 							Math.Floor(Timer1%60),
 							Math.Floor((Timer1%1)*100));
@@ -308,7 +307,7 @@ namespace Multiplayer {
 						// The formatted time is stored under PlayerTimeKey first, because
 						// GoalResult copies this stored string into the rank slot and the
 						// new-record label reads it back later.
-						PlayerPrefs.SetString(PlayerTimeKey,  _hour);
+						PlayerPrefs.SetString(PlayerTimeKey,  _time);
 						PlayerPrefs.Save();
 
 						// Same format as the stored time, e.g. Timer1 = 75.25 gives "01:15,25".
@@ -324,13 +323,13 @@ namespace Multiplayer {
 							//最高タイムなし
 							GameObject.Find("BestTime").GetComponent<Text>().text = "--:--,--";
 						} else {
-							string _hour2 = string.Format("{0:00}:{1:00},{2:00}",
+							string _time2 = string.Format("{0:00}:{1:00},{2:00}",
 							Math.Floor(m_BestTime/60),
 							Math.Floor(m_BestTime%60),
 							Math.Floor((m_BestTime%1)*100));
 							// The stored best-time string wins; the value formatted from
 							// m_BestTime is only the fallback when BestTimeKey is absent.
-							GameObject.Find("BestTime").GetComponent<Text>().text = PlayerPrefs.GetString(BestTimeKey, _hour2);
+							GameObject.Find("BestTime").GetComponent<Text>().text = PlayerPrefs.GetString(BestTimeKey, _time2);
 						}
 
 						// GoalResult must run before BonusCoin is parsed below, because it is the
@@ -384,14 +383,14 @@ namespace Multiplayer {
 							// as set in the scene.
 							NewRECORDImage.SetActive (true);
 							BestTimeImage.SetActive (false);
-							string _hour2 = string.Format("{0:00}:{1:00},{2:00}",
+							string _time2 = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer1/60),
 								Math.Floor(Timer1%60),
 								Math.Floor((Timer1%1)*100));
 							// PlayerTimeKey was written earlier in this branch, so the stored
 							// string is shown and the formatted fallback applies only if that key
 							// is missing.
-							GameObject.Find("NewTime").GetComponent<Text>().text = PlayerPrefs.GetString(PlayerTimeKey, _hour2);
+							GameObject.Find("NewTime").GetComponent<Text>().text = PlayerPrefs.GetString(PlayerTimeKey, _time2);
 						}
 
 						//Leaderboards数１＝最速タイム
@@ -406,24 +405,24 @@ namespace Multiplayer {
 					//ここからは敗北した場合についてのコード
 					} else if (TimerPaused == true) { // ゲームの時間がタイムアウトしたら終了
 						//ランキングと時間の保存
-						string _hour = string.Format("{0:00}:{1:00},{2:00}",
+						string _time = string.Format("{0:00}:{1:00},{2:00}",
 							Math.Floor(Timer1/60),
 							Math.Floor(Timer1%60),
 							Math.Floor((Timer1%1)*100));
 						// The elapsed time is still stored, but the displayed clear time is the
 						// placeholder because no finish time applies.
-						PlayerPrefs.SetString(PlayerTimeKey,  _hour);
+						PlayerPrefs.SetString(PlayerTimeKey,  _time);
 						PlayerPrefs.Save();
 						m_ClearTime = "--:--,--";
 						if (PlayerPrefs.GetInt (m_FirstGameKey) == 0) {
 							//最高タイムなし
 							GameObject.Find("BestTime").GetComponent<Text>().text = "--:--,--";
 						} else {
-							string _hour3 = string.Format("{0:00}:{1:00},{2:00}",
+							string _time3 = string.Format("{0:00}:{1:00},{2:00}",
 							Math.Floor(m_BestTime/60),
 							Math.Floor(m_BestTime%60),
 							Math.Floor((m_BestTime%1)*100));
-							GameObject.Find("BestTime").GetComponent<Text>().text = PlayerPrefs.GetString(BestTimeKey, _hour3);
+							GameObject.Find("BestTime").GetComponent<Text>().text = PlayerPrefs.GetString(BestTimeKey, _time3);
 						}
 						// FailedResult writes the failure bonus of 1 into BonusCoin and
 						// m_GetCoinPoint, so it must run before the coin total is saved and the
@@ -474,24 +473,24 @@ namespace Multiplayer {
 					// If the timer is paused but neither flag is set yet, the loop keeps waiting
 					// frame by frame without adding time.
 					if (ClearFlag2 == true) {
-						string _hour = string.Format("{0:00}:{1:00},{2:00}",
+						string _time = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer2/60),
 								Math.Floor(Timer2%60),
 								Math.Floor((Timer2%1)*100));
 						// Stored before GoalResult2 because that method copies PlayerTimeKey2 into
 						// the rank slot.
-						PlayerPrefs.SetString(PlayerTimeKey2,  _hour);
+						PlayerPrefs.SetString(PlayerTimeKey2,  _time);
 						PlayerPrefs.Save();
 
 						GoalResult2();
 						StopCheck2 = false;
 						yield break;
 					} else if (FailedFlag2 == true) {
-						string _hour = string.Format("{0:00}:{1:00},{2:00}",
+						string _time = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer2/60),
 								Math.Floor(Timer2%60),
 								Math.Floor((Timer2%1)*100));
-						PlayerPrefs.SetString(PlayerTimeKey2,  _hour);
+						PlayerPrefs.SetString(PlayerTimeKey2,  _time);
 						PlayerPrefs.Save();
 
 						// The failure entry stores the time too, though the ranking shows the
@@ -515,26 +514,26 @@ namespace Multiplayer {
 					Timer3 += Time.deltaTime;
 				} else {
 					if (ClearFlag3 == true) {
-						string _hour = string.Format("{0:00}:{1:00},{2:00}",
+						string _time = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer3/60),
 								Math.Floor(Timer3%60),
 								Math.Floor((Timer3%1)*100));
 
 						// Must be written before GoalResult3, which copies PlayerTimeKey3 into the
 						// rank slot.
-						PlayerPrefs.SetString(PlayerTimeKey3,  _hour);
+						PlayerPrefs.SetString(PlayerTimeKey3,  _time);
 						PlayerPrefs.Save();
 
 						GoalResult3();
 						StopCheck3 = false;
 						yield break;
 					} else if (FailedFlag3 == true) {
-						string _hour = string.Format("{0:00}:{1:00},{2:00}",
+						string _time = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer3/60),
 								Math.Floor(Timer3%60),
 								Math.Floor((Timer3%1)*100));
 
-						PlayerPrefs.SetString(PlayerTimeKey3,  _hour);
+						PlayerPrefs.SetString(PlayerTimeKey3,  _time);
 						PlayerPrefs.Save();
 
 						FailedResult3();
@@ -555,26 +554,26 @@ namespace Multiplayer {
 					Timer4 += Time.deltaTime;
 				} else {
 					if (ClearFlag4 == true) {
-						string _hour = string.Format("{0:00}:{1:00},{2:00}",
+						string _time = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer4/60),
 								Math.Floor(Timer4%60),
 								Math.Floor((Timer4%1)*100));
 
 						// Must be written before GoalResult4, which copies PlayerTimeKey4 into the
 						// rank slot.
-						PlayerPrefs.SetString(PlayerTimeKey4,  _hour);
+						PlayerPrefs.SetString(PlayerTimeKey4,  _time);
 						PlayerPrefs.Save();
 
 						GoalResult4();
 						StopCheck4 = false;
 						yield break;
 					} else if (FailedFlag4 == true) {
-						string _hour = string.Format("{0:00}:{1:00},{2:00}",
+						string _time = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer4/60),
 								Math.Floor(Timer4%60),
 								Math.Floor((Timer4%1)*100));
 
-						PlayerPrefs.SetString(PlayerTimeKey4,  _hour);
+						PlayerPrefs.SetString(PlayerTimeKey4,  _time);
 						PlayerPrefs.Save();
 
 						FailedResult4();
@@ -595,26 +594,26 @@ namespace Multiplayer {
 					Timer5 += Time.deltaTime;
 				} else {
 					if (ClearFlag5 == true) {
-						string _hour = string.Format("{0:00}:{1:00},{2:00}",
+						string _time = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer5/60),
 								Math.Floor(Timer5%60),
 								Math.Floor((Timer5%1)*100));
 
 						// Must be written before GoalResult5, which copies PlayerTimeKey5 into the
 						// rank slot.
-						PlayerPrefs.SetString(PlayerTimeKey5,  _hour);
+						PlayerPrefs.SetString(PlayerTimeKey5,  _time);
 						PlayerPrefs.Save();
 
 						GoalResult5();
 						StopCheck5 = false;
 						yield break;
 					} else if (FailedFlag5 == true) {
-						string _hour = string.Format("{0:00}:{1:00},{2:00}",
+						string _time = string.Format("{0:00}:{1:00},{2:00}",
 								Math.Floor(Timer5/60),
 								Math.Floor(Timer5%60),
 								Math.Floor((Timer5%1)*100));
 
-						PlayerPrefs.SetString(PlayerTimeKey5,  _hour);
+						PlayerPrefs.SetString(PlayerTimeKey5,  _time);
 						PlayerPrefs.Save();
 
 						FailedResult5();
