@@ -48,7 +48,8 @@ public static class Scenes {
 	static GameObject MakeCube(string name, GameObject parent) {
 		GameObject cube = Make(name, parent);
 		cube.AddComponent<MeshRenderer>();
-		cube.AddComponent<iTween>().time = 8F;
+		cube.AddComponent<iTween>();
+		CubeRotationEffect.CubeRotateDefault(cube);
 		return cube;
 	}
 
