@@ -140,7 +140,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Added(Component component) {
-			if (!s_building && component is MonoBehaviour && component.gameObject.activeInHierarchy) Wake(component.gameObject);
+			if (component is MonoBehaviour && component.gameObject.activeInHierarchy) Wake(component.gameObject);
 		}
 
 		/// <summary>Calls Awake on the scripts of an active object and its children that have not had it.</summary>
